@@ -39,6 +39,6 @@ public class autocuter : MonoBehaviour
 		{
 			return;
 		}
-		((ninjafruit)col.gameObject.GetComponent(typeof(ninjafruit))).cutState = 2;
+		col.gameObject.GetComponent<ninjafruit>().cutState = 2;
 	}
 }

@@ -133,9 +133,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name) => Live().Find(g => g.name == name);
 
-		public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
-
-		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+		public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
 
 		public Component AddComponent(Type type)
 		{
