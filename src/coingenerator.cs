@@ -53,7 +53,7 @@ public class coingenerator : MonoBehaviour
 		if (!(cloningamount <= 2f))
 		{
 			cloningamount = 0f;
-			clone1 = (GameObject)Instantiate(coin, new Vector3(UnityEngine.Random.Range(-1.5f, 4.5f), 4.4f, 0f), transform.rotation);
+			clone1 = Instantiate(coin, new Vector3(UnityEngine.Random.Range(-1.5f, 4.5f), 4.4f, 0f), transform.rotation);
 			clone1.GetComponent<Rigidbody>().AddTorque(UnityEngine.Random.Range(-1250, 250), UnityEngine.Random.Range(-250, 250), UnityEngine.Random.Range(-250, 1250));
 			Destroy(clone1, 2f);
 		}

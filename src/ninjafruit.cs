@@ -99,7 +99,7 @@ public class ninjafruit : MonoBehaviour
 		}
 		if (cutState == 2)
 		{
-			clone1 = (GameObject)Instantiate(piece, transform.position, transform.rotation);
+			clone1 = Instantiate(piece, transform.position, transform.rotation);
 			clone1.AddComponent(typeof(Rigidbody));
 			clone1.GetComponent<Rigidbody>().AddTorque(UnityEngine.Random.Range(-5000, 5000), UnityEngine.Random.Range(-5000, 5000), UnityEngine.Random.Range(-5000, 5000));
 			clone1.GetComponent<Rigidbody>().AddForce(UnityEngine.Random.Range(0, 200), UnityEngine.Random.Range(10, 150), UnityEngine.Random.Range(-1000, 0));
@@ -119,7 +119,7 @@ public class ninjafruit : MonoBehaviour
 			{
 				clone1.transform.localScale = new Vector3(10f, 10f, 10f);
 			}
-			clone2 = (GameObject)Instantiate(piece, transform.position, transform.rotation);
+			clone2 = Instantiate(piece, transform.position, transform.rotation);
 			clone2.AddComponent(typeof(Rigidbody));
 			clone2.GetComponent<Rigidbody>().AddTorque(UnityEngine.Random.Range(-5000, 5000), UnityEngine.Random.Range(-5000, 5000), UnityEngine.Random.Range(-5000, 5000));
 			clone2.GetComponent<Rigidbody>().AddForce(UnityEngine.Random.Range(-200, -10), UnityEngine.Random.Range(1, 300), UnityEngine.Random.Range(-1000, 0));
@@ -139,7 +139,7 @@ public class ninjafruit : MonoBehaviour
 			{
 				clone2.transform.localScale = new Vector3(10f, 10f, 10f);
 			}
-			clone3 = (GameObject)Instantiate(piece, transform.position, transform.rotation);
+			clone3 = Instantiate(piece, transform.position, transform.rotation);
 			clone3.AddComponent(typeof(Rigidbody));
 			clone3.GetComponent<Rigidbody>().AddTorque(UnityEngine.Random.Range(-5000, 5000), UnityEngine.Random.Range(-5000, 5000), UnityEngine.Random.Range(-5000, 5000));
 			clone3.GetComponent<Rigidbody>().AddForce(UnityEngine.Random.Range(-100, 100), UnityEngine.Random.Range(10, 150), UnityEngine.Random.Range(-1000, 0));
@@ -159,7 +159,7 @@ public class ninjafruit : MonoBehaviour
 			{
 				clone3.transform.localScale = new Vector3(10f, 10f, 10f);
 			}
-			clone4 = (GameObject)Instantiate(piece, transform.position, transform.rotation);
+			clone4 = Instantiate(piece, transform.position, transform.rotation);
 			clone4.AddComponent(typeof(Rigidbody));
 			clone4.GetComponent<Rigidbody>().AddTorque(UnityEngine.Random.Range(-5000, 5000), UnityEngine.Random.Range(-5000, 5000), UnityEngine.Random.Range(-5000, 5000));
 			clone4.GetComponent<Rigidbody>().AddForce(UnityEngine.Random.Range(-200, -10), UnityEngine.Random.Range(10, 200), UnityEngine.Random.Range(-1000, 0));
@@ -179,8 +179,8 @@ public class ninjafruit : MonoBehaviour
 			{
 				clone4.transform.localScale = new Vector3(10f, 10f, 10f);
 			}
-			clone6 = (GameObject)Instantiate(splashfx, transform.position, transform.rotation);
-			scoreInstance = (GameObject)Instantiate(scoreFruit, transform.position, transform.rotation);
+			clone6 = Instantiate(splashfx, transform.position, transform.rotation);
+			scoreInstance = Instantiate(scoreFruit, transform.position, transform.rotation);
 			int level = spinjs.level;
 			if (gameObject.name == "ninjastrawberry")
 			{

@@ -89,9 +89,9 @@ namespace UnityEngine
 		public string name;
 		internal float destroyAt = float.PositiveInfinity;
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			GameObject source = (GameObject)original;
+			GameObject source = original as GameObject;
 			GameObject copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
@@ -100,7 +100,7 @@ namespace UnityEngine
 			{
 				copy.components.Add(component.CopyTo(copy));
 			}
-			return copy;
+			return copy as T;
 		}
 
 		public static void Destroy(Object obj, float t) => obj.destroyAt = Time.time + t;
