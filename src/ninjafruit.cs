@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -184,11 +183,11 @@ public class ninjafruit : MonoBehaviour
 			int level = spinjs.level;
 			if (gameObject.name == "ninjastrawberry")
 			{
-				scoreInstance.GetComponent<TextMesh>().text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("10 + (", level), ")");
+				scoreInstance.GetComponent<TextMesh>().text = "10 + (" + level + ")";
 			}
 			else
 			{
-				scoreInstance.GetComponent<TextMesh>().text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("5 + (", level), ")");
+				scoreInstance.GetComponent<TextMesh>().text = "5 + (" + level + ")";
 			}
 			scoreInstance.AddComponent(typeof(Rigidbody));
 			scoreInstance.gameObject.transform.eulerAngles = new Vector3(0f, 0f, 0f);
