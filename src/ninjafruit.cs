@@ -190,7 +190,7 @@ public class ninjafruit : MonoBehaviour
 				scoreInstance.GetComponent<TextMesh>().text = "5 + (" + level + ")";
 			}
 			scoreInstance.AddComponent(typeof(Rigidbody));
-			scoreInstance.gameObject.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+			scoreInstance.gameObject.transform.eulerAngles = Vector3.zero;
 			Destroy(scoreInstance.gameObject, 6f);
 			Vector3 position = transform.position;
 			position.y = 0f;

@@ -58,10 +58,9 @@ public class rotate : MonoBehaviour
 
             if (timer == 0) 
             {
-                Vector3 spasp = new Vector3(0,0,0);
-                Quaternion spersq = gameObject.transform.rotation;
-                spersq.eulerAngles = spasp;
-                gameObject.transform.rotation = spersq;
+                Quaternion rotation = gameObject.transform.rotation;
+                rotation.eulerAngles = Vector3.zero;
+                gameObject.transform.rotation = rotation;
             }
 
             if (timer == 0 && spinjs.wintimer > 0 && GameObject.Find("Main Camera").GetComponent<spinjs>().isCheckedDone == true) timer +=1;

@@ -21,6 +21,8 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public static Vector3 zero => new Vector3(0f, 0f, 0f);
+
 		public static Vector3 up => new Vector3(0f, 1f, 0f);
 
 		public static Vector3 down => new Vector3(0f, -1f, 0f);
@@ -179,7 +181,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 position;
-		public Quaternion rotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
+		public Quaternion rotation = Quaternion.Euler(Vector3.zero);
 		public Vector3 localScale = new Vector3(1f, 1f, 1f);
 		readonly List<Transform> children = new List<Transform>();
 		Transform parentTransform;

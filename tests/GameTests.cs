@@ -124,7 +124,7 @@ public class GameTests : IDisposable
 		Frames(90);
 		GameObject[] coins = Object.FindObjectsOfType<GameObject>().Where(g => g.name == "coin(Clone)").ToArray();
 		Assert.InRange(coins.Length, 40, 46);
-		Assert.All(coins, c => Assert.NotEqual(new Vector3(0f, 0f, 0f), c.GetComponent<Rigidbody>().angularVelocity));
+		Assert.All(coins, c => Assert.NotEqual(Vector3.zero, c.GetComponent<Rigidbody>().angularVelocity));
 		Assert.True(register.isPlaying);
 		Frames(20);
 		Assert.False(register.isPlaying);
@@ -145,7 +145,7 @@ public class GameTests : IDisposable
 		scene.slot.Spin();
 		scene.Frame();
 		Assert.Equal(0f, symbol.timer);
-		Assert.Equal(new Vector3(0f, 0f, 0f), symbol.transform.eulerAngles);
+		Assert.Equal(Vector3.zero, symbol.transform.eulerAngles);
 	}
 
 	[Fact]
