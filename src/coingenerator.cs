@@ -33,7 +33,7 @@ public class coingenerator : MonoBehaviour
 		}
 		if (!(timer <= 0f) && !(timer >= timestop))
 		{
-			CLone();
+			CloneCoin();
 		}
 		if (!(timer <= 0f))
 		{
@@ -48,7 +48,7 @@ public class coingenerator : MonoBehaviour
 		GameObject.Find("cashreg2-audio").GetComponent<AudioSource>().Stop();
 	}
 
-	public virtual void CLone()
+	public virtual void CloneCoin()
 	{
 		if (!(cloningamount <= 2f))
 		{
