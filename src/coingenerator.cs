@@ -12,7 +12,6 @@ public class coingenerator : MonoBehaviour
 
 	public float cloningamount;
 
-	[NonSerialized]
 	public static float timer;
 
 	public coingenerator()
